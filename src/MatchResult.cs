@@ -1,0 +1,7 @@
+public enum MatchResult
+{
+    None,
+    Won,
+    Draw,
+    Lose
+}

@@ -1,0 +1,33 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class MatchViewTests
+{
+    private static readonly Match<Team> PlayedMatch = new Match<Team>(new Team(1, "Northfield Rovers", "Rovers"), new Team(2, "Southport City", "City"), MatchResult.Won);
+
+    private static T Part<T>(MatchView view, string fieldName)
+    {
+        return Scene.Field<T>(view, fieldName);
+    }
+
+    [Fact]
+    public void InitializeTakesIconsFromTheirLookupsAndShowsNamesAndBadges()
+    {
+        MatchView view = Scene.Load();
+
+        view.Initialize(PlayedMatch, false);
+        Assert.Equal("team 1", Part<Image>(view, "_homeTeamIconHolder").sprite.name);
+        Assert.Equal("team 2", Part<Image>(view, "_guestTeamIconHolder").sprite.name);
+        Assert.Equal("NORTHFIELD ROVERS", Part<Text>(view, "_homeTeamNameHolder").text);
+        Assert.Equal("victory badge", Part<Image>(view, "_homeTeamScoreHolder").sprite.name);
+        Assert.Equal("defeat badge", Part<Image>(view, "_guestTeamScoreHolder").sprite.name);
+        Assert.True(Part<GameObject[]>(view, "_elemetsAfterMatch")[0].activeSelf);
+        Assert.False(Part<GameObject[]>(view, "_elementBeforeMatch")[0].activeSelf);
+
+        view.Initialize(PlayedMatch, true, false, true);
+        Assert.Equal("next-match team 1", Part<Image>(view, "_homeTeamIconHolder").sprite.name);
+        Assert.Equal("next-match team 2", Part<Image>(view, "_guestTeamIconHolder").sprite.name);
+        Assert.Equal("City", Part<Text>(view, "_guestTeamNameHolder").text);
+    }
+}
