@@ -20,6 +20,7 @@ public static class Scene
         Fill(controller, "_drawMatchResultIcon", new Sprite { name = "draw badge" });
         Fill(controller, "_defeatMatchResultIcon", new Sprite { name = "defeat badge" });
         Fill(controller, "_highlightColor", new Color(1, 0.8f, 0, 1));
+        Fill(controller, "_defaultTextColor", new Color(1, 1, 1, 1));
         Fill(controller, "_highlightIconScaleFactor", 1.2f);
 
         MatchView view = new GameObject("MatchView").AddComponent<MatchView>();

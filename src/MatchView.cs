@@ -269,6 +269,7 @@ public class MatchView : MonoBehaviour, IHighlightable
 
     private void UnHighlightField(Text field)
     {
+        field.color = OldUIController.Instance.DefaultTextColor;
     }
 
     private void HighlightIcon(Image icon)

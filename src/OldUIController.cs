@@ -19,6 +19,9 @@ public class OldUIController : Singleton<OldUIController>
     private Color _highlightColor;
 
     [SerializeField]
+    private Color _defaultTextColor;
+
+    [SerializeField]
     private float _highlightIconScaleFactor;
 
     public Sprite DefaultMatchResultIcon
@@ -58,6 +61,14 @@ public class OldUIController : Singleton<OldUIController>
         get
         {
             return _highlightColor;
+        }
+    }
+
+    public Color DefaultTextColor
+    {
+        get
+        {
+            return _defaultTextColor;
         }
     }
 

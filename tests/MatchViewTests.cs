@@ -30,4 +30,20 @@ public class MatchViewTests
         Assert.Equal("next-match team 2", Part<Image>(view, "_guestTeamIconHolder").sprite.name);
         Assert.Equal("City", Part<Text>(view, "_guestTeamNameHolder").text);
     }
+
+    [Fact]
+    public void HighlightColoursOnlyTheChosenNameAndUnHighlightClearsIt()
+    {
+        MatchView view = Scene.Load();
+        Text home = Part<Text>(view, "_homeTeamNameHolder");
+        Text guest = Part<Text>(view, "_guestTeamNameHolder");
+
+        view.Highlight(0);
+        view.Highlight(1);
+        Assert.Equal(OldUIController.Instance.DefaultTextColor, home.color);
+        Assert.Equal(OldUIController.Instance.HighlightColor, guest.color);
+
+        view.UnHighlight(1);
+        Assert.Equal(OldUIController.Instance.DefaultTextColor, guest.color);
+    }
 }
