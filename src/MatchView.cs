@@ -242,12 +242,12 @@ public class MatchView : MonoBehaviour, IHighlightable
 
     private void ProccessBackground()
     {
-        if (_homeTeamHighlightedBackground.activeSelf)
+        if (_homeTeamHighlightedBackground && _homeTeamHighlightedBackground.activeSelf)
         {
             _homeTeamHighlightedBackground.SetActive(false);
         }
 
-        if (_guestTeamHighlightedBackground.activeSelf)
+        if (_guestTeamHighlightedBackground && _guestTeamHighlightedBackground.activeSelf)
         {
             _guestTeamHighlightedBackground.SetActive(false);
         }

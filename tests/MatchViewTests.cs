@@ -46,4 +46,20 @@ public class MatchViewTests
         view.UnHighlight(1);
         Assert.Equal(OldUIController.Instance.DefaultTextColor, guest.color);
     }
+
+    [Fact]
+    public void HighlightBackgroundShowsOnlyTheChosenOneAndSkipsAMissingOne()
+    {
+        MatchView view = Scene.Load();
+        GameObject home = Part<GameObject>(view, "_homeTeamHighlightedBackground");
+
+        view.HighlightBackground(0);
+        view.HighlightBackground(1);
+        Assert.False(home.activeSelf);
+        Assert.True(Part<GameObject>(view, "_guestTeamHighlightedBackground").activeSelf);
+
+        Scene.Fill(view, "_guestTeamHighlightedBackground", null);
+        view.HighlightBackground(0);
+        Assert.True(home.activeSelf);
+    }
 }
