@@ -25,8 +25,7 @@ public class MatchViewTests
         Assert.Equal("team 1", Part<Image>(view, "_homeTeamIconHolder").sprite.name);
         Assert.Equal("team 2", Part<Image>(view, "_guestTeamIconHolder").sprite.name);
         Assert.Equal("NORTHFIELD ROVERS", Part<Text>(view, "_homeTeamNameHolder").text);
-        Assert.Equal("victory badge", Part<Image>(view, "_homeTeamScoreHolder").sprite.name);
-        Assert.Equal("defeat badge", Part<Image>(view, "_guestTeamScoreHolder").sprite.name);
+        Assert.Equal(new[] { "victory badge", "defeat badge" }, Badges(view));
         Assert.True(Part<GameObject[]>(view, "_elemetsAfterMatch")[0].activeSelf);
         Assert.False(Part<GameObject[]>(view, "_elementBeforeMatch")[0].activeSelf);
 
