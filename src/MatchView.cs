@@ -1,3 +1,4 @@
+using Assets.Content.Scripts.System;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -63,13 +64,13 @@ public class MatchView : MonoBehaviour, IHighlightable
         // same team id.
         if (isNextMatch)
         {
-            SetHomeTeamIcon(Assets.Content.Scripts.System.Singleton<Assets.Content.Scripts.System.ApplicationController>.Instance.ContentProvider.GetNextMatchTeamIcon(match.HomeTeam.TeamId));
-            SetGuestTeamIcon(Assets.Content.Scripts.System.Singleton<Assets.Content.Scripts.System.ApplicationController>.Instance.ContentProvider.GetNextMatchTeamIcon(match.GuestTeam.TeamId));
+            SetHomeTeamIcon(Singleton<ApplicationController>.Instance.ContentProvider.GetNextMatchTeamIcon(match.HomeTeam.TeamId));
+            SetGuestTeamIcon(Singleton<ApplicationController>.Instance.ContentProvider.GetNextMatchTeamIcon(match.GuestTeam.TeamId));
         }
         else
         {
-            SetHomeTeamIcon(Assets.Content.Scripts.System.Singleton<Assets.Content.Scripts.System.ApplicationController>.Instance.ContentProvider.GetTeamIcon(match.HomeTeam.TeamId));
-            SetGuestTeamIcon(Assets.Content.Scripts.System.Singleton<Assets.Content.Scripts.System.ApplicationController>.Instance.ContentProvider.GetTeamIcon(match.GuestTeam.TeamId));
+            SetHomeTeamIcon(Singleton<ApplicationController>.Instance.ContentProvider.GetTeamIcon(match.HomeTeam.TeamId));
+            SetGuestTeamIcon(Singleton<ApplicationController>.Instance.ContentProvider.GetTeamIcon(match.GuestTeam.TeamId));
         }
 
         SetHomeTeamName(homeTeamName, toUpper);
